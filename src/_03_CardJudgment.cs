@@ -81,7 +81,7 @@ public class _03_CardJudgment : MonoBehaviour {
 	}
 	
 		public void goldT2(){
-		thisGameGetGold = Mathf.CeilToInt(thisGameGetGold * 1000);
+		thisGameGetGold = Mathf.CeilToInt(thisGameGetGold * 0.5f);
 		GetGoldText.text = "+"+thisGameGetGold;
 	}
 
