@@ -13,7 +13,7 @@ namespace UnityEngine.UI
 	{
 		float fill = 1;
 		public Sprite sprite;
-		public float fillAmount { get => fill; set => fill = System.Math.Clamp (value, 0, 1); }
+		public float fillAmount { get => fill; set => fill = System.Math.Clamp(value, 0, 1); }
 		public Color color = new Color(1, 1, 1, 1);
 	}
 
