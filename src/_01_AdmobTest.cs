@@ -44,6 +44,16 @@ public class _01_AdmobTest : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		rewardBasedVideoAd.OnAdClosed -= HandleOnAdClosed;
+		rewardBasedVideoAd.OnAdFailedToLoad -= HandleOnAdFailedToLoad;
+		rewardBasedVideoAd.OnAdLeavingApplication -= HandleOnAdLeavingApplication;
+		rewardBasedVideoAd.OnAdLoaded -= HandleOnAdLoaded;
+		rewardBasedVideoAd.OnAdOpening -= HandleOnAdOpening;
+		rewardBasedVideoAd.OnAdRewarded -= HandleOnAdRewarded;
+		rewardBasedVideoAd.OnAdStarted -= HandleOnAdStarted;
+	}
+
 	// Update is called once per frame
 	void Update () {
 		if (newgold != 0) {
@@ -141,9 +151,9 @@ public class _01_AdmobTest : MonoBehaviour {
 	
 	public void GOL(int getgold){
 		GOHOMEIMAGE.gameObject.SetActive (true);
-		PlayerPrefs.SetInt ("PlayerGold", PlayerPrefs.GetInt ("PlayerGold") + getgold);
 		if (! GOGO) {
 			GOGO = true;
+			PlayerPrefs.SetInt ("PlayerGold", PlayerPrefs.GetInt ("PlayerGold") + getgold);
 			StartCoroutine(DisplayLoadingScreen("Lobby"));				
 		}
 	}

@@ -26,8 +26,8 @@ public class _01_Card : MonoBehaviour {
 	}
 	
 	public void OpenCard(){
-		isOpen = true;
 		if ((CardJudgment.Can) && (! Anim.GetBool ("Open"))) {
+			isOpen = true;
 			Anim.SetBool ("Open", true);
 			CardJudgment.NowJudgment(CardNumber,gameObject.GetComponent<_01_Card>());
 		}

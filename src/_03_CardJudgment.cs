@@ -113,7 +113,8 @@ public class _03_CardJudgment : MonoBehaviour {
 			if (isPoisonTrun == 0) {
 				PlayerHP = PlayerHP - gg;
 			} else {
-				PlayerHP = PlayerHP - Mathf.CeilToInt(1.5f*gg);
+				gg = Mathf.CeilToInt(1.5f*gg);
+				PlayerHP = PlayerHP - gg;
 			}
 		}
 		

@@ -3,7 +3,7 @@
  * MF5 shows the active page object and its label. The MonsterNN handlers pick index Page*4+NN. If
  * that index is at most the stored "Lv", they fill the preview and record the index in MN;
  * otherwise Unknown shows a locked placeholder. GOL then saves the chosen monster's stats to
- * PlayerPrefs and loads the battle scene for the current page asynchronously.
+ * PlayerPrefs and loads the battle scene for that monster's page asynchronously.
  */
 using System.Collections;
 using UnityEngine.SceneManagement;
@@ -80,7 +80,7 @@ public class _11_MapUI : MonoBehaviour {
 			anim.SetBool ("GO", true);
 			// Pages 3 and 4 load the same scene, so only the monster stats saved in
 			// DisplayLoadingScreen differ between them.
-			switch(Page){
+			switch(MN / 4){
 			case 0: StartCoroutine (DisplayLoadingScreen ("Battel3")); break;
 			case 1: StartCoroutine (DisplayLoadingScreen ("Battel5")); break;
 			case 2: StartCoroutine (DisplayLoadingScreen ("Battel9")); break;

@@ -219,6 +219,7 @@ public class BattleTests : GameTest {
 		Assert.Equal ("加載失敗.請再試一次", admob.CM.text);
 
 		Program.Click ("GoHome");
+		Program.Click ("GoHome");
 		Program.Wait (0.5f);
 		Assert.StartsWith ("Loading", TextOf ("GOGOtext"));
 		Program.Wait (0.2f);

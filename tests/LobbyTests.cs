@@ -131,6 +131,8 @@ public class LobbyTests : GameTest {
 		}
 		Program.Click ("Monster00");
 		Assert.Equal (new[] {"史來姆", "1-3", "30"}, new[] {"isMonsterName", "Atk", "HP"}.Select (TextOf));
+		// A page turned after the pick leaves the picked monster, and GO loads that monster's battle.
+		Program.Click ("ButtonB");
 
 		Program.Click ("GOGOButton");
 		Program.Click ("GOGOButton");
