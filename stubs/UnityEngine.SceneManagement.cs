@@ -9,7 +9,8 @@ namespace UnityEngine.SceneManagement
 	{
 		public static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 
-		// The old scene's objects, coroutines and invokes end; the named scene is built.
+		// The old scene's started scripts get OnDestroy, its objects, coroutines and invokes end; the
+		// named scene is built.
 		public static void LoadScene(string name)
 		{
 			Engine.Clear();

@@ -106,6 +106,9 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
+			foreach (var behaviour in Behaviours().Where(b => b.started)) {
+				behaviour.Call("OnDestroy");
+			}
 			GameObject.scene.Clear();
 			waiting.Clear();
 			loading = null;
