@@ -94,7 +94,7 @@ public class _03_CardJudgment : MonoBehaviour {
 	}
 	
 	//被攻擊
-	public void PlayerInjured(int gg){
+	public void PlayerInjured(int damage){
 		CameraAnim.Play ("CameraShake",0,0);
 		RedAnim.Play ("Red",0,0);
 		
@@ -106,21 +106,21 @@ public class _03_CardJudgment : MonoBehaviour {
 		GetGoldText.text = "+"+thisGameGetGold;
 		
 		if (isShield > 0) {
-			gg = 1;
-			PlayerHP = PlayerHP - gg;
+			damage = 1;
+			PlayerHP = PlayerHP - damage;
 		} else {
 
 			if (isPoisonTrun == 0) {
-				PlayerHP = PlayerHP - gg;
+				PlayerHP = PlayerHP - damage;
 			} else {
-				gg = Mathf.CeilToInt(1.5f*gg);
-				PlayerHP = PlayerHP - gg;
+				damage = Mathf.CeilToInt(1.5f*damage);
+				PlayerHP = PlayerHP - damage;
 			}
 		}
 		
 		DamageText.gameObject.SetActive (true);
 		DamageAnim.Play("MonsterDamage",0,0);
-		DamageText.text = "-"+gg;
+		DamageText.text = "-"+damage;
 		HPBar.fillAmount = PlayerHP/(PlayerPrefs.GetInt("PlayerHP")*1f);
 		HPtext.text = ""+ PlayerHP;
 		if (PlayerHP <= 0) {
@@ -130,46 +130,46 @@ public class _03_CardJudgment : MonoBehaviour {
 	}
 	
 	//被治療
-	public void PlayerCure(int gg){
-		if (PlayerHP + gg > PlayerPrefs.GetInt("PlayerHP")) {
+	public void PlayerCure(int cure){
+		if (PlayerHP + cure > PlayerPrefs.GetInt("PlayerHP")) {
 			PlayerHP = PlayerPrefs.GetInt("PlayerHP");
 		} else {
-			PlayerHP = PlayerHP + gg;
+			PlayerHP = PlayerHP + cure;
 		}
 		
 		HPBar.fillAmount = PlayerHP/(PlayerPrefs.GetInt("PlayerHP")*1f);
 		HPtext.text = ""+ PlayerHP;
 	}
 	
-	public void NowJudgment(int xx,_01_Card zz){
+	public void NowJudgment(int number,_01_Card card){
 		if (Can) {
-			CardNumber[OrderCard] = zz;
+			CardNumber[OrderCard] = card;
 			OrderCard++;
 			CoundControl.PlayVoice(0);
 			if (Judgment == false) {
-				if (xx == 101) {
+				if (number == 101) {
 					print ("中毒了");
 					StartCoroutine(isPoison(0));
-				} else if (xx == 102) {
+				} else if (number == 102) {
 					print ("封印了");
 					StartCoroutine(Seal(0));
-				} else if (xx == 103) {
+				} else if (number == 103) {
 					print ("虛弱了");
 					StartCoroutine(WeakAtk(0));
 				} else {
-					JudgmentNumber = xx;
+					JudgmentNumber = number;
 				}
 				Judgment = true;
-			} else if (JudgmentNumber == xx) {
+			} else if (JudgmentNumber == number) {
 				print ("攻擊!!!!，編號是"+JudgmentNumber+"號" );
 					StartCoroutine(Attack(JudgmentNumber));
-			} else if (xx == 101) {
+			} else if (number == 101) {
 				print ("中毒了");
 				StartCoroutine(isPoison(1));
-			} else if (xx == 102) {
+			} else if (number == 102) {
 				print ("封印了");
 				StartCoroutine(Seal(1));
-			} else if (xx == 103) {
+			} else if (number == 103) {
 				print ("虛弱了");
 				StartCoroutine(WeakAtk(1));
 			} else {
@@ -179,7 +179,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		}
 	}
 	
-	public void Re(bool TT){
+	public void Re(bool nextTurn){
 		CardNumber[0] = null;
 		CardNumber[1] = null;
 		OrderCard = 0;
@@ -189,7 +189,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		if (CardControl.CardQuantity <= 1) {
 				StartCoroutine("CardRe");
 		}
-		if (TT) {
+		if (nextTurn) {
 			if (isPoisonTrun > 0) {
 				isPoisonTrun--;
 			}
@@ -217,7 +217,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		CoundControl.PlayVoice(4);
 	}
 
-	IEnumerator WeakAtk(int aa){
+	IEnumerator WeakAtk(int trapOrder){
 		if (PlayerPrefs.GetInt ("Card10") == 0) {
 			PlayerPrefs.SetInt ("Card10",1);
 		}
@@ -225,7 +225,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		Can = false;
 		isWeakTrun = 3;
 		yield return new WaitForSeconds(1);
-		if (aa == 0) {
+		if (trapOrder == 0) {
 			CardNumber[0].DisappearCard();
 			CardControl.CardQuantity = CardControl.CardQuantity - 1;
 		} else {
@@ -238,13 +238,13 @@ public class _03_CardJudgment : MonoBehaviour {
 		Re (false);
 	}
 
-	IEnumerator Seal(int aa){
+	IEnumerator Seal(int trapOrder){
 		if (PlayerPrefs.GetInt ("Card12") == 0) {
 			PlayerPrefs.SetInt ("Card12",1);
 		}
 		Can = false;
 		yield return new WaitForSeconds(1);
-		if (aa == 0) {
+		if (trapOrder == 0) {
 			CardNumber[0].DisappearCard();
 			CardControl.CardQuantity = CardControl.CardQuantity - 1;
 		} else {
@@ -259,7 +259,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		Re (false);
 	}
 
-	IEnumerator isPoison(int aa){
+	IEnumerator isPoison(int trapOrder){
 		if (PlayerPrefs.GetInt ("Card11") == 0) {
 			PlayerPrefs.SetInt ("Card11",1);
 		}
@@ -268,7 +268,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		Poisonanim.SetBool("isPoison",true);
 		Effects[6].gameObject.SetActive(true);
 		isPoisonTrun = 3;
-		if (aa == 0) {
+		if (trapOrder == 0) {
 			CardNumber[0].DisappearCard();
 			CardControl.CardQuantity = CardControl.CardQuantity - 1;
 		} else {
@@ -282,7 +282,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		Re (false);
 	}
 
-	IEnumerator Attack(int cc){
+	IEnumerator Attack(int skill){
 		Can = false;
 		CardControl.CardQuantity = CardControl.CardQuantity - 2;
 		Effects[9].transform.position = CardNumber[1].transform.position;
@@ -293,32 +293,32 @@ public class _03_CardJudgment : MonoBehaviour {
 		CardNumber[1].DisappearCard();
 		CoundControl.PlayVoice(1);
 
-		if (cc <= 2 || cc == 5 || cc == 7) {
+		if (skill <= 2 || skill == 5 || skill == 7) {
 			LeanTween.move(Effects[9],Monster.transform.position,0.5f);
-		} else if (cc == 8) {
+		} else if (skill == 8) {
 			LeanTween.move(Effects[9],GoldPos.transform.position,0.5f);
 		} else {
 			LeanTween.move(Effects[9],PlayerPos.transform.position,0.5f);
 		}
 		yield return new WaitForSeconds(0.5f);
-		CoundControl.AtkVoice(cc);
-		if (cc <= 2 || cc == 5 || cc == 7) {
+		CoundControl.AtkVoice(skill);
+		if (skill <= 2 || skill == 5 || skill == 7) {
 			
-			Effects[cc].gameObject.SetActive(false);
-			Effects[cc].gameObject.SetActive(true);
+			Effects[skill].gameObject.SetActive(false);
+			Effects[skill].gameObject.SetActive(true);
 			if (isWeakTrun == 0) {
-				if (cc == 0) {
+				if (skill == 0) {
 					Monster.Injured (AtkFire100);
-				} else if (cc == 1) {
+				} else if (skill == 1) {
 					Monster.Injured (AtkLeaf100);
-				} else if (cc == 2) {
+				} else if (skill == 2) {
 					Monster.Injured (AtkIce100);
-				}else if (cc == 5) {//===========雷神空能成就===========
+				}else if (skill == 5) {//===========雷神空能成就===========
 					if (PlayerPrefs.GetInt ("Card05") == 0) {
 						PlayerPrefs.SetInt ("Card05",1);
 					}		
 					Monster.Injured (AtkThunder100);
-				} else if (cc == 7) {				
+				} else if (skill == 7) {				
 					if (PlayerPrefs.GetInt ("Card07") == 0) {
 						PlayerPrefs.SetInt ("Card07",1);
 					}		
@@ -326,18 +326,18 @@ public class _03_CardJudgment : MonoBehaviour {
 					Monster.Injured (AtkSoul100);
 				}
 			} else {
-				if (cc == 0) {
+				if (skill == 0) {
 					Monster.Injured (1);
-				} else if (cc == 1) {
+				} else if (skill == 1) {
 					Monster.Injured (1);
-				} else if (cc == 2) {
+				} else if (skill == 2) {
 					Monster.Injured (1);
-				}else if (cc == 5) {//===========雷神空能成就===========
+				}else if (skill == 5) {//===========雷神空能成就===========
 					if (PlayerPrefs.GetInt ("Card05") == 0) {
 						PlayerPrefs.SetInt ("Card05",1);
 					}		
 					Monster.Injured (1);
-				} else if (cc == 7) {				
+				} else if (skill == 7) {				
 					if (PlayerPrefs.GetInt ("Card07") == 0) {
 						PlayerPrefs.SetInt ("Card07",1);
 					}		
@@ -347,16 +347,16 @@ public class _03_CardJudgment : MonoBehaviour {
 			}
 				AtkCalculation ();
 				
-			} else if (cc == 3) {
+			} else if (skill == 3) {
 				PlayerCure(PlayerPrefs.GetInt ("PlayerCure"));
-				Effects[cc].gameObject.SetActive(false);
-				Effects[cc].gameObject.SetActive(true);
-			} else if (cc == 4) {
+				Effects[skill].gameObject.SetActive(false);
+				Effects[skill].gameObject.SetActive(true);
+			} else if (skill == 4) {
 				if (PlayerPrefs.GetInt ("Card04") == 0) {
 					PlayerPrefs.SetInt ("Card04",1);
 				}	
-				Effects[cc].gameObject.SetActive(false);
-				Effects[cc].gameObject.SetActive(true);
+				Effects[skill].gameObject.SetActive(false);
+				Effects[skill].gameObject.SetActive(true);
 				for (int i = 0; i < CardControl.Card.Length; i++)
 				{
 					if (CardControl.Card[i].isOpen == false) {
@@ -365,12 +365,12 @@ public class _03_CardJudgment : MonoBehaviour {
 					}
 				}
 				
-			} else if (cc == 6) {
+			} else if (skill == 6) {
 				if (PlayerPrefs.GetInt ("Card06") == 0) {
 					PlayerPrefs.SetInt ("Card06",1);
 				}	
 				isShield = 3;
-			} else if (cc == 8) {
+			} else if (skill == 8) {
 				if (PlayerPrefs.GetInt ("Card08") == 0) {
 					PlayerPrefs.SetInt ("Card08",1);
 				}	
