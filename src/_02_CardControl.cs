@@ -51,23 +51,23 @@ public class _02_CardControl : MonoBehaviour {
 	
 	void Distribution(){
 		if (Card.Length % 2 == 1) {
-			int TT = Random.Range(100,100+myListTrapRange);
-			int RR = Random.Range (0, CardPos.Count);
-			Card[CardPos[RR]].CardImage.sprite = BadCardImage[myList[TT-100]];
-			Card[CardPos[RR]].CardNumber = TT;
-			CardPos.RemoveAt (RR);
+			int trap = Random.Range(100,100+myListTrapRange);
+			int pos = Random.Range (0, CardPos.Count);
+			Card[CardPos[pos]].CardImage.sprite = BadCardImage[myList[trap-100]];
+			Card[CardPos[pos]].CardNumber = trap;
+			CardPos.RemoveAt (pos);
 		}
 			for (int i = 0; i < Card.Length / 2; i++)
 			{
-				int TT = Random.Range(0,myList.Count);
+				int pick = Random.Range(0,myList.Count);
 				for (int a = 0; a < 2; a++)
 				{
-					int RR = Random.Range (0, CardPos.Count);
-					Card[CardPos[RR]].CardImage.sprite = GoodCardImage[myList[TT]];
-					Card[CardPos[RR]].CardNumber = myList[TT];
-					CardPos.RemoveAt (RR);
+					int pos = Random.Range (0, CardPos.Count);
+					Card[CardPos[pos]].CardImage.sprite = GoodCardImage[myList[pick]];
+					Card[CardPos[pos]].CardNumber = myList[pick];
+					CardPos.RemoveAt (pos);
 				}
-				myList.RemoveAt (TT);
+				myList.RemoveAt (pick);
 			}
 	}
 	

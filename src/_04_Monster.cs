@@ -26,12 +26,12 @@ public class _04_Monster : MonoBehaviour {
 		MonsterPhoto.sprite = AllMonster[PlayerPrefs.GetInt("MonsterNumber")];
 	}
 	
-	public void Injured(int gg){
+	public void Injured(int damage){
 		Anim.Play("Monster_Injured",0,0);
 		DamageText.gameObject.SetActive (true);
 		DamageAnim.Play ("MonsterDamage", 0, 0);
-		DamageText.text = "-"+gg;
-			HP = HP - gg;
+		DamageText.text = "-"+damage;
+			HP = HP - damage;
 			myBloodText.text = ""+ HP;
 			myBlood.fillAmount = HP/(PlayerPrefs.GetInt("MonsterHP")*1f);
 			if (HP <= 0) {
@@ -40,9 +40,9 @@ public class _04_Monster : MonoBehaviour {
 			}
 	}
 
-	public void isWun(bool winnnn){
+	public void isWun(bool win){
 			Win.gameObject.SetActive (true);
-			if (winnnn) {
+			if (win) {
 				Win.isWin = true;
 				if (PlayerPrefs.GetInt ("Lv") == PlayerPrefs.GetInt ("MonsterNumber")) {
 					PlayerPrefs.SetInt ("Lv", PlayerPrefs.GetInt ("Lv") + 1 );

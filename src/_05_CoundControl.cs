@@ -3,11 +3,11 @@ using UnityEngine;
 public class _05_CoundControl : MonoBehaviour {
 	public AudioClip[] voiceCoin;
 	public AudioClip[] voiceAtk;
-	public void PlayVoice(int xx){
-			gameObject.GetComponent<AudioSource> ().PlayOneShot (voiceCoin [xx]);
+	public void PlayVoice(int index){
+			gameObject.GetComponent<AudioSource> ().PlayOneShot (voiceCoin [index]);
 	}
 	
-	public void AtkVoice(int xx){
-			gameObject.GetComponent<AudioSource> ().PlayOneShot (voiceAtk [xx]);
+	public void AtkVoice(int index){
+			gameObject.GetComponent<AudioSource> ().PlayOneShot (voiceAtk [index]);
 	}
 }
