@@ -15,7 +15,7 @@ public class _01_AdmobTest : MonoBehaviour {
 	public Text CM;
 
 	public GameObject End;
-	private bool GOGO;
+	private bool LoadStarted;
 	public GameObject GOHOMEIMAGE;
 	public GameObject LOOK;
 	public Text LOOKtext;
@@ -151,8 +151,8 @@ public class _01_AdmobTest : MonoBehaviour {
 	
 	public void GOL(int getgold){
 		GOHOMEIMAGE.gameObject.SetActive (true);
-		if (! GOGO) {
-			GOGO = true;
+		if (! LoadStarted) {
+			LoadStarted = true;
 			PlayerPrefs.SetInt ("PlayerGold", PlayerPrefs.GetInt ("PlayerGold") + getgold);
 			StartCoroutine(DisplayLoadingScreen("Lobby"));				
 		}
@@ -162,10 +162,10 @@ public class _01_AdmobTest : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.5f);
 		AsyncOperation async = Application.LoadLevelAsync(level);
-		GOGOtext.GetComponent<Text>().text = "Loading" + loading.ToString() +"%" ; //顯示loading
+		GOGOtext.text = "Loading" + loading.ToString() +"%" ; //顯示loading
 		while (!async.isDone) {
 			loading = (int) (async.progress * 100.0f);
-			GOGOtext.GetComponent<Text>().text = "Loading"+ (loading+10).ToString() +"%" ; //顯示loading數字
+			GOGOtext.text = "Loading"+ (loading+10).ToString() +"%" ; //顯示loading數字
 			yield return null; //繼續等待
 		}
 	}

@@ -1,8 +1,8 @@
 /*
  * Upgrade shop for three player stats kept in PlayerPrefs: attack, health and cure. Each purchase
- * handler subtracts gold, raises one stat and plays voice 1. It then calls BUTONFFFF to hide the
- * buttons of capped stats, and RE to redraw texts, fill bars and button states from the stored
- * values.
+ * handler subtracts gold, raises one stat and plays voice 1. It then calls HideCappedButtons to
+ * hide the buttons of capped stats, and RE to redraw texts, fill bars and button states from the
+ * stored values.
  */
 using UnityEngine.SceneManagement;
 using UnityEngine;
@@ -24,7 +24,7 @@ public class _10_ABYUI : MonoBehaviour {
 
 	void Start () {
 		ButtonControl.GoldRe ();
-		BUTONFFFF ();
+		HideCappedButtons ();
 		RE ();
 	}
 
@@ -33,7 +33,7 @@ public class _10_ABYUI : MonoBehaviour {
 		AtkText.text = "攻 "+PlayerPrefs.GetInt("PlayerAtk");
 		HPText.text = "體 "+PlayerPrefs.GetInt("PlayerHP");
 		CureText.text = "復 "+PlayerPrefs.GetInt("PlayerCure");
-		// Bars are scaled to the same caps BUTONFFFF uses: attack 100, HP 500, cure 30. For
+		// Bars are scaled to the same caps HideCappedButtons uses: attack 100, HP 500, cure 30. For
 		// example, attack 50 fills half the bar.
 		AtkImage.fillAmount = PlayerPrefs.GetInt("PlayerAtk")/100f;
 		HPImage.fillAmount = PlayerPrefs.GetInt("PlayerHP")/500f;
@@ -47,7 +47,7 @@ public class _10_ABYUI : MonoBehaviour {
 	/// <summary>
 	/// Hides a button once its stat reaches the cap, and nothing here shows it again.
 	/// </summary>
-	void BUTONFFFF () {
+	void HideCappedButtons () {
 		if (PlayerPrefs.GetInt ("PlayerHP") >= 500) {
 			HPB.gameObject.SetActive (false);
 		}
@@ -64,21 +64,21 @@ public class _10_ABYUI : MonoBehaviour {
 		PlayerPrefs.SetInt("PlayerGold",PlayerPrefs.GetInt("PlayerGold") - 200);
 		PlayerPrefs.SetInt("PlayerHP",PlayerPrefs.GetInt("PlayerHP") + 5);
 		CoundControl.PlayVoice (1);
-		BUTONFFFF ();
+		HideCappedButtons ();
 		RE ();
 	}
 	public void ATKUP () {
 		PlayerPrefs.SetInt("PlayerGold",PlayerPrefs.GetInt("PlayerGold") - 200);
 		PlayerPrefs.SetInt("PlayerAtk",PlayerPrefs.GetInt("PlayerAtk") + 2);
 		CoundControl.PlayVoice (1);
-		BUTONFFFF ();
+		HideCappedButtons ();
 		RE ();
 	}
 	public void CUREUP () {
 		PlayerPrefs.SetInt("PlayerGold",PlayerPrefs.GetInt("PlayerGold") - 400);
 		PlayerPrefs.SetInt("PlayerCure",PlayerPrefs.GetInt("PlayerCure") + 1);
 		CoundControl.PlayVoice (1);
-		BUTONFFFF ();
+		HideCappedButtons ();
 		RE ();
 	}
 }

@@ -1,9 +1,9 @@
 /*
  * Stage-select map with six pages of four monsters each, switched by ButtonA and ButtonB, while
- * MF5 shows the active page object and its label. The MonsterNN handlers pick index Page*4+NN. If
- * that index is at most the stored "Lv", they fill the preview and record the index in MN;
- * otherwise Unknown shows a locked placeholder. GOL then saves the chosen monster's stats to
- * PlayerPrefs and loads the battle scene for that monster's page asynchronously.
+ * ShowPage shows the active page object and its label. The MonsterNN handlers pick index
+ * Page*4+NN. If that index is at most the stored "Lv", they fill the preview and record the index
+ * in MN; otherwise Unknown shows a locked placeholder. GOL then saves the chosen monster's stats
+ * to PlayerPrefs and loads the battle scene for that monster's page asynchronously.
  */
 using System.Collections;
 using UnityEngine.SceneManagement;
@@ -44,39 +44,39 @@ public class _11_MapUI : MonoBehaviour {
 	/// <summary>
 	/// Set on the first GOL call, so repeated taps cannot start a second load.
 	/// </summary>
-	bool GOGO;
+	bool LoadStarted;
 	int PP;
 	string[] MonsterName = {"史來姆","小鶏鶏","飛飛","樹精","火熔龜","魔菇"
 		,"小強","晶扇貝","毒來姆","蜂兵","煙蝌蚪","章魚燒","幽幽","火毛基"
 		,"眠羊","雪寶寶","普烏來姆","蜥蜴龍","骨拳手","狂暴豬","惡鬼","魯魯"
 		,"狂暴樹精","煙蛙"};
-	string[] OOO = {"牌x3\n●○○○○○","牌x5\n○●○○○○","牌x9\n○○●○○○","牌x13\n○○○●○○","牌x13\n○○○○●○","牌x15\n○○○○○●"};
+	string[] PageInfo = {"牌x3\n●○○○○○","牌x5\n○●○○○○","牌x9\n○○●○○○","牌x13\n○○○●○○","牌x13\n○○○○●○","牌x15\n○○○○○●"};
 
 	// Use this for initialization
 	void Start () {
 		Page = 0;
 		anim = gameObject.GetComponent<Animator> ();
-		GOGO = false;
-		MF5 ();
+		LoadStarted = false;
+		ShowPage ();
 		Monster00 ();
 	}
 	public void ButtonA () {
 		if(Page > 0){
 			Page -= 1;
 			CoundControl.PlayVoice(0);
-			MF5 ();
+			ShowPage ();
 		}
 	}
 	public void ButtonB () {
 		if(Page < 5){
 			Page += 1;
 			CoundControl.PlayVoice(0);
-			MF5 ();
+			ShowPage ();
 		}
 	}
 	public void GOL () {
-		if(!GOGO){
-			GOGO = true;
+		if(!LoadStarted){
+			LoadStarted = true;
 			anim.SetBool ("GO", true);
 			// Pages 3 and 4 load the same scene, so only the monster stats saved in
 			// DisplayLoadingScreen differ between them.
@@ -108,12 +108,12 @@ public class _11_MapUI : MonoBehaviour {
 			yield return null;
 		}
 	}
-	void MF5 () {
+	void ShowPage () {
 		for(int i = 0;i < 6;i++){
 			// Exactly one of the six page objects is active.
 			PageMs[i].gameObject.SetActive(i == Page);
 		}
-		OOOOOO.text = OOO[Page];
+		OOOOOO.text = PageInfo[Page];
 	}
 	public void Monster00 () {
 		PP = Page * 4;
