@@ -29,7 +29,7 @@ public class _01_Card : MonoBehaviour {
 		if ((CardJudgment.Can) && (! Anim.GetBool ("Open"))) {
 			isOpen = true;
 			Anim.SetBool ("Open", true);
-			CardJudgment.NowJudgment(CardNumber,gameObject.GetComponent<_01_Card>());
+			CardJudgment.NowJudgment(CardNumber,this);
 		}
 	}
 

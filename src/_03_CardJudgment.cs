@@ -149,7 +149,7 @@ public class _03_CardJudgment : MonoBehaviour {
 			if (Judgment == false) {
 				if (number == 101) {
 					print ("中毒了");
-					StartCoroutine(isPoison(0));
+					StartCoroutine(Poison(0));
 				} else if (number == 102) {
 					print ("封印了");
 					StartCoroutine(Seal(0));
@@ -165,7 +165,7 @@ public class _03_CardJudgment : MonoBehaviour {
 					StartCoroutine(Attack(JudgmentNumber));
 			} else if (number == 101) {
 				print ("中毒了");
-				StartCoroutine(isPoison(1));
+				StartCoroutine(Poison(1));
 			} else if (number == 102) {
 				print ("封印了");
 				StartCoroutine(Seal(1));
@@ -259,7 +259,7 @@ public class _03_CardJudgment : MonoBehaviour {
 		Re (false);
 	}
 
-	IEnumerator isPoison(int trapOrder){
+	IEnumerator Poison(int trapOrder){
 		if (PlayerPrefs.GetInt ("Card11") == 0) {
 			PlayerPrefs.SetInt ("Card11",1);
 		}
