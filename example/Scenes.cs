@@ -12,8 +12,8 @@ using UnityEngine.UI;
 
 public static class Scenes {
 
-	static readonly string[] Skills = {"fire","leaf","ice","cure","wind","thunder","shield","soul","gold"};
-	static readonly string[] Traps = {"joker","poison","seal","weak"};
+	public static readonly string[] Skills = {"fire","leaf","ice","cure","wind","thunder","shield","soul","gold"};
+	public static readonly string[] Traps = {"joker","poison","seal","weak"};
 	static readonly Color Dim = new Color (1, 1, 1, 0.4f);
 
 	public static void Register () {

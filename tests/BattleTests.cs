@@ -4,9 +4,6 @@ using Xunit;
 
 public class BattleTests : GameTest {
 
-	static readonly string[] Skills = {"fire", "leaf", "ice", "cure", "wind", "thunder", "shield", "soul", "gold"};
-	static readonly string[] Traps = {"joker", "poison", "seal", "weak"};
-
 	// A battle scene as the map's GO leaves it, after a first launch: the monster's stats stored.
 	static void Battle (int cards = 3, int atk = 2, int hp = 1000) {
 		Program.Load ("Lobby");
@@ -56,7 +53,7 @@ public class BattleTests : GameTest {
 	[Fact]
 	public void DealingMakesPairsOfDistinctSkillsAndOneTrap () {
 		Battle (9);
-		Assert.All (Cards, c => Assert.Equal (c.CardNumber >= 100 ? Traps[c.CardNumber - 100] : Skills[c.CardNumber], c.CardImage.sprite.name));
+		Assert.All (Cards, c => Assert.Equal (c.CardNumber >= 100 ? Scenes.Traps[c.CardNumber - 100] : Scenes.Skills[c.CardNumber], c.CardImage.sprite.name));
 		Assert.InRange (Trap.CardNumber, 100, 103);
 		Assert.Equal (new[] {2, 2, 2, 2}, Cards.Where (c => c.CardNumber < 100).GroupBy (c => c.CardNumber).Select (g => g.Count ()));
 	}
@@ -65,7 +62,7 @@ public class BattleTests : GameTest {
 	public void APairCastsItsSkillWithItsSoundsAndTheLastCardIsDealtAnew () {
 		Battle ();
 		_01_Card[] pair = Pair;
-		string skill = Skills[pair[0].CardNumber];
+		string skill = Scenes.Skills[pair[0].CardNumber];
 		Said ();
 		Open (pair[0]);
 		Assert.Equal ("sound click\n", Said ());
